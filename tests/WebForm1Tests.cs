@@ -23,10 +23,10 @@ namespace vbPanelSnippet.Tests
 			var root = AppContext.BaseDirectory;
 			while(!File.Exists(Path.Combine(root, "start.sh")))
 			{
-				root = Path.GetDirectoryName(root)!;
+				root = Path.GetDirectoryName(root);
 			}
 
-			_server = Process.Start(new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = root })!;
+			_server = Process.Start(new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = root });
 			// The first request compiles the page, so the site may take a while to answer.
 			for(var tries = 0; ; tries++)
 			{
