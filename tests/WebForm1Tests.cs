@@ -28,7 +28,7 @@ namespace vbPanelSnippet.Tests
 
 			_server = Process.Start(new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = root });
 			// The first request compiles the page, so the site may take a while to answer.
-			for(var tries = 0; ; tries++)
+			for(var tries = 0; tries < 120; tries++)
 			{
 				try
 				{
@@ -37,12 +37,15 @@ namespace vbPanelSnippet.Tests
 						return;
 					}
 				}
-				catch(AggregateException) when(tries < 120)
+				catch(AggregateException)
 				{
 				}
 
 				Thread.Sleep(1000);
 			}
+
+			_server.Kill(true);
+			throw new TimeoutException("The site did not answer at " + Page);
 		}
 
 		public void Dispose()
