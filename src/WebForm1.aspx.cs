@@ -40,8 +40,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _butOK;
-				return tempLocal;
+				return _butOK;
 			}
 
 			// Setters lock the page instance while the field is swapped.
@@ -69,8 +68,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _vldPassword;
-				return tempLocal;
+				return _vldPassword;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -92,8 +90,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _txtPassword;
-				return tempLocal;
+				return _txtPassword;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -115,8 +112,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _Label1;
-				return tempLocal;
+				return _Label1;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -138,8 +134,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _vldName;
-				return tempLocal;
+				return _vldName;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -161,8 +156,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _txtName;
-				return tempLocal;
+				return _txtName;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -184,8 +178,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _Label2;
-				return tempLocal;
+				return _Label2;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -206,8 +199,7 @@ namespace vbPanelSnippet
 		{
 			get 
 			{
-				var tempLocal = _lblWelcome;
-				return tempLocal;
+				return _lblWelcome;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -229,8 +221,7 @@ namespace vbPanelSnippet
 		{
 			get
 			{
-				var tempLocal = _pnlLogon;
-				return tempLocal;
+				return _pnlLogon;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
